@@ -1,0 +1,25 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Vellelio.Libs.Drawing
+{
+    class DrawBackground
+    {
+        internal static void hex(Graphics g, PictureBox pictureBox1)
+        {
+            Pen linePen = new Pen(ColorTranslator.FromHtml("#EDE6E9"));
+      
+            for (int i = 0; i < pictureBox1.Width; i++)
+            {
+                               
+                if (i % 10 == 0)
+                {
+                    //vertikalne
+                    g.DrawLine(linePen, i, 0, i, pictureBox1.Height);
+                    //horizontalne
+                    g.DrawLine(linePen, 0, i, pictureBox1.Width, i);
+                } 
+            }
+        }
+    }
+}

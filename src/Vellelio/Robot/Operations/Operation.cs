@@ -1,0 +1,10 @@
+using Vellelio.GraphObjects;
+namespace Vellelio.Robot.Operations
+{
+    interface Operation
+    {
+        void performAction(Graph mGraph);
+    }
+
+    
+}

@@ -1,0 +1,6 @@
+namespace mental_maps
+{
+    class EadesAdvanced
+    {
+    }
+}

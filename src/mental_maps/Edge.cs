@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace mental_maps
+{
+    class Edge
+    {
+        public int node1Index;
+        public int node2Index;
+        public Stack<Point> path = new Stack<Point>();
+        public Edge() { }
+        public Edge(int node1Index, int node2Index)
+        {
+            this.node1Index = node1Index;
+            this.node2Index = node2Index;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using mental_maps.coridor_map;
+using System;
+using System.Drawing;
+
+namespace mental_maps.geometry
+{
+    static class TwoPoints
+    {
+        public static int manhatan_distance(Point start, Point end)
+        {
+            return Math.Abs(start.X - end.X) + Math.Abs(start.Y - end.Y);
+        }
+
+        public static int manhatan_distance(CoridorPoint start, CoridorPoint end)
+        {
+            return Math.Abs(start.X - end.X) + Math.Abs(start.Y - end.Y);
+        }
+
+    }
+}

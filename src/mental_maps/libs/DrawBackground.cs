@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace mental_maps.libs
+{
+    static class DrawBackground
+    {
+        internal static void hex(Graphics g, PictureBox pictureBox1)
+        {
+            Pen pn2 = new Pen(ColorTranslator.FromHtml("#EDE6E9"));
+            for (int i = 0; i < pictureBox1.Width; i++)
+            {
+                if (i % 10 == 0)
+                {
+                    g.DrawLine(pn2, i, 0, i, pictureBox1.Height);
+                    g.DrawLine(pn2, 0, i, pictureBox1.Width, i);
+                }
+            }
+        }
+    }
+}

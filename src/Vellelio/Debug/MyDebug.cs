@@ -19,7 +19,7 @@ namespace Vellelio.Debug
             Console.WriteLine("(" + DateTime.Now.ToString("HH:mm:ss") + ") " + debugPrefix + msg);
 
             // zapise do suboru
-            using (StreamWriter outputFile = new StreamWriter(Directory.GetCurrentDirectory() + "\\files\\log.txt", true))
+            using (StreamWriter outputFile = new StreamWriter(Path.Combine(Directory.GetCurrentDirectory(), "files", "log.txt"), true))
             {
                 outputFile.WriteLine("(" + DateTime.Now.ToString("HH:mm:ss") + ") " + debugPrefix + msg);
                 outputFile.Flush();

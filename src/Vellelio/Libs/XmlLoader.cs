@@ -12,7 +12,7 @@ namespace Vellelio.Libs
         {
             Graph graph = new Graph();
 
-            string docPath = Directory.GetCurrentDirectory() + @"\files\" + fileToRead + ".xml";
+            string docPath = Path.Combine(Directory.GetCurrentDirectory(), "files", fileToRead + ".xml");
 
 
             string xmlfile = File.ReadAllText(docPath);

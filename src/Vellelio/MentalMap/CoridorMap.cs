@@ -310,7 +310,7 @@ namespace Vellelio.MentalMap
                 else
                 {
 
-                        alpha += 10;
+                        alpha -= 10;
                         alpha2 = -1 / alpha;
                         ah = AlphaHullObject.createAlphaHull(this, g, poly, alpha2);
                         reducedHull = AlphaEdgesToPointSequenceConvertor.processAlfaEdgesToPoints(g, poly, ah, edgeBoxes, coridorPolyLeft, coridorPolyRight);

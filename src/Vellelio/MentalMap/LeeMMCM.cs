@@ -10,7 +10,6 @@ using Vellelio.Debug;
 
 using Vellelio.Measurements;
 using Vellelio.Configs;
-using Vellelio.Counters;
 using Vellelio.Libs;
 using Vellelio.Libs.Geometry;
 

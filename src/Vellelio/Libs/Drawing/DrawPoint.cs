@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using Vellelio.PSO;
-using Vellelio.PSO.Types;
 
 namespace Vellelio.Libs.Drawing
 {

@@ -8,9 +8,8 @@ using Vellelio.MentalMap;
 using System.Windows.Forms;
 
 
-using Vellelio.PSO;
-using Vellelio.PSO.Types;
 
+using Vellelio.Libs;
 using Vellelio.Libs.Geometry.Smart;
 
 using Vellelio.Libs.Geometry;

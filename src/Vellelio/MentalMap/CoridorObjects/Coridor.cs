@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 
 
-using Vellelio.PSO;
-using Vellelio.PSO.Types;
 using Vellelio.MentalMap;
 
 using Vellelio.GraphObjects;

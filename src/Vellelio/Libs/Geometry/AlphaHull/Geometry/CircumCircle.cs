@@ -1,4 +1,4 @@
-namespace geometery.AlphaHull.Geometry
+namespace Vellelio.Libs.Geometry.AlphaHull.Geometry
 {
     class CircumCircle
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace geometery.AlphaHull.Geometry
+namespace Vellelio.Libs.Geometry.AlphaHull.Geometry
 {
 	public class Edge: IEquatable<Edge>
 	{

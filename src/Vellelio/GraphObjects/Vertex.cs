@@ -1,6 +1,6 @@
 using System;
 
-namespace mental_maps
+namespace Vellelio.GraphObjects
 {
     class Vertex
     {
@@ -8,6 +8,7 @@ namespace mental_maps
         public double disp = 0;
         public int size =0;
         public double [] pos = new double[3];
+        public bool isUnderMouse = false;
         public Vertex() {  }
         public Vertex(int index, Random r)
         {

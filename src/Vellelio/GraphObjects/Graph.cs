@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace mental_maps
+namespace Vellelio.GraphObjects
 {
     class Graph
     {

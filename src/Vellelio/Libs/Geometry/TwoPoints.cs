@@ -1,8 +1,8 @@
-using mental_maps.coridor_map;
+using Vellelio.MentalMap.CoridorObjects;
 using System;
 using System.Drawing;
 
-namespace mental_maps.geometry
+namespace Vellelio.Libs.Geometry
 {
     static class TwoPoints
     {

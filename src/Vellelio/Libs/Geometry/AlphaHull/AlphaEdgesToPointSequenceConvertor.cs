@@ -1,6 +1,6 @@
-using geometery.AlphaHull.Geometry;
-using mental_maps.coridor_map;
-using mental_maps.libs;
+using Edge = Vellelio.Libs.Geometry.AlphaHull.Geometry.Edge;
+using Vellelio.MentalMap.CoridorObjects;
+using Vellelio.Libs.Drawing;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 
-namespace mental_maps.geometry.AlphaHull
+namespace Vellelio.Libs.Geometry.AlphaHull
 {
     static class AlphaEdgesToPointSequenceConvertor
     {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 
-namespace mental_maps.geometry
+namespace Vellelio.Libs.Geometry
 {
     static class PointPosition
     {

@@ -1,10 +1,10 @@
-using geometery.AlphaHull;
-using geometery.AlphaHull.Geometry;
+using Vellelio.Libs.Geometry.AlphaHull;
+using Vellelio.Libs.Geometry.AlphaHull.Geometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace geometery.AlphaHull.Geometry
+namespace Vellelio.Libs.Geometry.AlphaHull.Geometry
 {
     class AlphaShape
     {
@@ -14,7 +14,7 @@ namespace geometery.AlphaHull.Geometry
         public Point voronoiVertice1 = null;
         public Point voronoiVertice2 = null;
         public bool ret = false;
-        public AlphaShape(System.Drawing.Graphics g, mental_maps.CoridorMap CoridorMap, double alfa, List<Point> Vertex, List<CircumCircle> centers, int p1, int p2, Triangle triangle)
+        public AlphaShape(System.Drawing.Graphics g, Vellelio.MentalMap.CoridorMap CoridorMap, double alfa, List<Point> Vertex, List<CircumCircle> centers, int p1, int p2, Triangle triangle)
         {
             this.p1 = p1;
             this.p2 = p2;

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Vellelio.Debug
+{
+    partial class DebugWindow : Form
+    {
+        public DebugWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -20,6 +20,7 @@ namespace Vellelio.Tests
 
         public void Dispose()
         {
+            Config.maxDifferent = 2;
             form.Dispose();
         }
 
@@ -156,6 +157,48 @@ namespace Vellelio.Tests
             assertRoutedFromCentreToCentre(edges);
             if (mentalMapType == 2)
                 Assert.All(edges, e => Assert.NotEmpty(e.coridor));
+        }
+
+        [Theory]
+        [InlineData(1, 0)]
+        [InlineData(0, 1)]
+        public void CoridorMapTakesOverLeeRoutesAndMaxDifMapPaths(int algoType, int mentalMapBefore)
+        {
+            paint().Dispose();
+            form.comboBoxAlgo.SelectedIndex = algoType;
+            paint().Dispose();
+            form.comboBoxMentalMap.SelectedIndex = mentalMapBefore;
+            paint().Dispose();
+            drag(centre(vertex(5)), new Point(530, 340));
+            paint().Dispose();
+
+            form.comboBoxMentalMap.SelectedIndex = 2;
+            paint().Dispose();
+            drag(centre(vertex(4)), new Point(230, 460));
+            paint().Dispose();
+
+            assertRoutedFromCentreToCentre(form.mainDraw.graf.edges);
+            Assert.All(form.mainDraw.graf.edges.Where(e => e.node1Index == 4 || e.node2Index == 4), e => Assert.NotEmpty(e.coridor));
+        }
+
+        [Fact]
+        public void MaxDifMapKeepsEveryEdgeEndAcrossMoves()
+        {
+            form.textBoxDiffCount.Text = "1";
+            raise(form.textBoxDiffCount, "OnLeave", EventArgs.Empty);
+            paint().Dispose();
+            form.comboBoxMentalMap.SelectedIndex = 1;
+            paint().Dispose();
+
+            for (int index = 1; index <= 5; index++)
+            {
+                Point from = centre(vertex(index));
+                drag(from, new Point(from.X + 40, from.Y + 30));
+                paint().Dispose();
+            }
+
+            assertRoutedFromCentreToCentre(form.mainDraw.graf.edges);
+            Assert.All(form.mainDraw.graf.edges, e => Assert.DoesNotContain(e.path.Zip(e.path.Skip(1), (a, b) => a == b), same => same));
         }
 
         [Fact]

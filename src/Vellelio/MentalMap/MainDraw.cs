@@ -143,7 +143,9 @@ namespace Vellelio.MentalMap
                     if (path.Count > 0)
                     {
                         edge.path.Clear();
-                        Vellelio.Libs.StackHelper.copyStackToStack(path, edge.path);
+                        foreach (Point p in path.Reverse())
+                            if (edge.path.Count == 0 || edge.path.Peek() != p)
+                                edge.path.Push(p);
                     }
                     
                 }

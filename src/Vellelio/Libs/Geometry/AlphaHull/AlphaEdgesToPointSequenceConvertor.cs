@@ -34,7 +34,7 @@ namespace Vellelio.Libs.Geometry.AlphaHull
             {
                 result.Push(new Point(p.X, p.Y));
             }
-            if (showPoligon)
+            if (showPoligon && result.Count >= 3)
             {
                 g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Pink)), result.ToArray());
             }
@@ -60,6 +60,8 @@ namespace Vellelio.Libs.Geometry.AlphaHull
                     srcPointList.Add(p);
                 }
             }
+            if (srcPointList.Count == 0)
+                return result;
             result.Add(srcPointList.ElementAt(0));
             CoridorPoint lastPointToMatch = srcPointList.ElementAt(0);
             Console.WriteLine("x");

@@ -83,8 +83,10 @@ namespace Vellelio.Tests
             }
         }
 
-        [Fact]
-        public void PathInCoridorFollowsTheMovedEndAndFillsTheCorridor()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PathInCoridorFollowsTheMovedEndAndFillsTheCorridor(bool repeatedPoint)
         {
             MyDebug.mDebugWindow = new DebugWindow();
             Graph graf = new Graph();
@@ -98,6 +100,13 @@ namespace Vellelio.Tests
             using (Graphics g = Graphics.FromImage(bitmap))
             {
                 StackHelper.copyStackToStack(astar.draw(g, graf, new Point(110, 110), new Point(410, 310), 600), edge.path);
+                if (repeatedPoint)
+                {
+                    // stara cesta s dvakrat ulozenym bodom dava pokoridor nulovej dlzky
+                    Point first = edge.path.Pop();
+                    edge.path.Push(edge.path.Peek());
+                    edge.path.Push(first);
+                }
                 graf.vertices[1].pos[0] = 440;
                 graf.vertices[1].pos[1] = 260;
                 Stack<Point> path = astar.draw(g, graf, new Point(110, 110), new Point(450, 270), 600);
@@ -108,6 +117,16 @@ namespace Vellelio.Tests
                 Assert.Equal(new Point(110, 110), result.First());
                 Assert.Equal(new Point(450, 270), result.Last());
             }
+        }
+
+        [Fact]
+        public void RemovingAPointOfTheCorridorKeepsTheOrderOfTheRest()
+        {
+            Stack<Point> polygon = stack(new Point(0, 0), new Point(10, 0), new Point(10, 10), new Point(0, 10));
+
+            StackHelper.removePointFromList(polygon, new Point(10, 0));
+
+            Assert.Equal(new[] { new Point(0, 0), new Point(10, 10), new Point(0, 10) }, polygon);
         }
     }
 }

@@ -104,6 +104,16 @@ namespace Vellelio.Tests
                         && p.Y > other.pos[1] - Config.vertexArea && p.Y < other.pos[1] + other.size + Config.vertexArea);
                 }
             }
+            // zhustena cesta A* sa lame len v bodoch mriezky, kazdy usek okrem posledneho ide jednym z 8 smerov
+            foreach (Edge edge in form.mainDraw.graf.edges)
+            {
+                List<Point> p = edge.path.ToList();
+                for (int i = 1; i < p.Count - 1; i++)
+                {
+                    int dx = Math.Abs(p[i].X - p[i - 1].X), dy = Math.Abs(p[i].Y - p[i - 1].Y);
+                    Assert.True(dx == 0 || dy == 0 || dx == dy, p[i - 1] + " " + p[i]);
+                }
+            }
             Assert.Contains("Koniec hľadania nových ciest", lastLog());
             Assert.Contains("Koniec hľadania nových ciest", File.ReadAllText(Path.Combine("files", "log.txt")));
         }
@@ -345,6 +355,10 @@ namespace Vellelio.Tests
             {
                 Assert.True(count(bitmap, grid) > 0);
             }
+
+            // nahodny graf: hrana medzi dvoma vrcholmi moze byt len 1-2
+            Edge only = new Graph(2, 1).edges.Single();
+            Assert.Equal(new[] { 1, 2 }, new[] { only.node1Index, only.node2Index }.OrderBy(i => i));
         }
     }
 }

@@ -224,7 +224,7 @@ namespace Vellelio.DrawAlgorithms
                     }
 
                 if (prev_dir != new_dir || allowCompact == false)
-                    result.Push(new Point(path.ElementAt(i).X, path.ElementAt(i).Y));
+                    result.Push(new Point(p1.X, p1.Y));
                 prev_dir = new_dir;
             }
 

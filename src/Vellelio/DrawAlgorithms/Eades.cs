@@ -55,13 +55,13 @@ namespace Vellelio.DrawAlgorithms
                     {
                         if (v1.pos[0] > v2.pos[0])
                         {
-                            v1.pos[0] = Math.Round(v1.pos[0] + (Fla * -1d) * dT);
-                            v2.pos[0] = Math.Round(v2.pos[0] + (Fla * dT));
+                            v1.pos[0] = v1.pos[0] + (Fla * -1d) * dT;
+                            v2.pos[0] = v2.pos[0] + (Fla * dT);
                         }
                         else
                         {
-                            v1.pos[0] = Math.Round(v1.pos[0] + Fla * dT);
-                            v2.pos[0] = Math.Round(v2.pos[0] + (Fla * -1d) * dT);
+                            v1.pos[0] = v1.pos[0] + Fla * dT;
+                            v2.pos[0] = v2.pos[0] + (Fla * -1d) * dT;
                         }
 
                         if (v1.pos[1] > v2.pos[1])
@@ -109,7 +109,7 @@ namespace Vellelio.DrawAlgorithms
 
                                 double vxy = Math.Sqrt(Math.Pow(vx, 2) + Math.Pow(vy, 2));
 
-                                Fre = m / Math.Sqrt(vxy);
+                                Fre = m / Math.Sqrt(Math.Max(vxy, 1d));
 
                                 if (v1.pos[0] > v2.pos[0])
                                 {
@@ -153,7 +153,7 @@ namespace Vellelio.DrawAlgorithms
                 {
                     int x = (int)Math.Round(v.pos[0]);
                     int y = (int)Math.Round(v.pos[1]);
-                    SolidBrush myBrush = new SolidBrush(Color.Black);
+                    Brush myBrush = Brushes.Black;
 
                     if (drawCirle)
                     {
@@ -180,7 +180,7 @@ namespace Vellelio.DrawAlgorithms
                     int y1 = (int)Math.Round(p.pos[1]);
                     int x2 = (int)Math.Round(q.pos[0]);
                     int y2 = (int)Math.Round(q.pos[1]);
-                    SolidBrush myBrush = new SolidBrush(Color.Black);
+                    Brush myBrush = Brushes.Black;
 
                     //generate line if is needed
                     g.DrawLine(Pens.Black, x1 + vertexSize / 2, y1 + vertexSize / 2,

@@ -34,6 +34,7 @@ namespace Vellelio.DrawAlgorithms
             this.graf = graf;
 
             counter = 0;
+            smer = -1;
 
             startXOriginal = start.X;
             startYOriginal = start.Y;
@@ -65,7 +66,7 @@ namespace Vellelio.DrawAlgorithms
             //if we are approaching to the end, then exit from this recursion function, because we found the path
             bool check = false;
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 8; i++)
             {
                 if (this.checkForFinishInRadius(valuedNeightboors[i, 0], valuedNeightboors[i, 1], finishX,
                     finishY))
@@ -315,6 +316,9 @@ namespace Vellelio.DrawAlgorithms
         {
             Random r = new Random();
             path.Clear();
+            visited.Clear();
+            counter = 0;
+            smer = -1;
             this.constructPath(x, y, finishX, finishY, r);
             return path;
         }

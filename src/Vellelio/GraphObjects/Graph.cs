@@ -20,13 +20,13 @@ namespace Vellelio.GraphObjects
             
             for (int i = 0; i < edgesNum; i++)
             {
-                Vertex v = this.vertices.ElementAt(r.Next(1,this.vertices.Count()));
-                Vertex u = this.vertices.ElementAt(r.Next(1, this.vertices.Count()));
+                Vertex v = this.vertices.ElementAt(r.Next(this.vertices.Count()));
+                Vertex u = this.vertices.ElementAt(r.Next(this.vertices.Count()));
                 bool exist = this.edgeExist(v, u);
                 while (exist)
                 {
-                    v = this.vertices.ElementAt(r.Next(1, this.vertices.Count()));
-                    u = this.vertices.ElementAt(r.Next(1, this.vertices.Count()));
+                    v = this.vertices.ElementAt(r.Next(this.vertices.Count()));
+                    u = this.vertices.ElementAt(r.Next(this.vertices.Count()));
                     exist = this.edgeExist(v, u);
                 }
                 this.edges.Add(new Edge(v.index,u.index));
@@ -81,7 +81,7 @@ namespace Vellelio.GraphObjects
                     }
                 }
             }
-            return false;
+            return v.index == u.index;
         }
     }
 }

@@ -79,7 +79,7 @@ namespace Vellelio.Libs
                                  
             }
             stack.Clear();
-            copyStackToStack(help, stack);
+            copyStackToStackReverse(help, stack);
 
         }
     }

@@ -34,7 +34,8 @@ namespace Vellelio.Measurements
                 }
 
 
-                update(mode);
+                if (shortest > 0)
+                    update(mode);
             }
         }
         private static void init()

@@ -85,7 +85,7 @@ namespace Vellelio.MentalMap
 
                 if (Config.drawExtendedCorridors)
                 {
-                    for (int di = 1; di < edgeBoxes.Count; di++)
+                    for (int di = 0; di < edgeBoxes.Count; di++)
                     {
                         drawEdgeBox(g, edgeBoxes.ElementAt(di).points);
                     }
@@ -298,7 +298,7 @@ namespace Vellelio.MentalMap
             int k = 0;
 
             alpha = Config.alpha;
-            double alpha2 = 1;
+            double alpha2 = alfaAB;
             while (k < 1000)
             {
                 bool b1 = (PointInPolygon.isPointInPolygon(g, reducedHull, uv1) || PointInPolygon.isPointInPolygon(g, reducedHull, uv2) || PointInPolygon.isPointInPolygon(g, reducedHull, uv3) || PointInPolygon.isPointInPolygon(g, reducedHull, uv4));
@@ -349,7 +349,8 @@ namespace Vellelio.MentalMap
                 edgeBox.ElementAt(2),
                 edgeBox.ElementAt(3),
                 };
-            g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue, 20)), poly);
+            using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue, 20)))
+                g.FillPolygon(brush, poly);
             foreach (Point p in edgeBox)
             {
                 DrawPoint.drawPoint(g, p, "red");
@@ -367,7 +368,8 @@ namespace Vellelio.MentalMap
                 edgeBox.ElementAt(2),
                 edgeBox.ElementAt(3)
                 };
-            g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue, 20)), poly);
+            using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue, 20)))
+                g.FillPolygon(brush, poly);
         }
 
         private void drawVerticeBox(Graphics g, Stack<Point> edgeBox)
@@ -377,7 +379,8 @@ namespace Vellelio.MentalMap
                 edgeBox.ElementAt(2),
                 edgeBox.ElementAt(3)};
               
-            g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Green, 20)), poly);
+            using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Green, 20)))
+                g.FillPolygon(brush, poly);
         }
 
     }

@@ -263,7 +263,7 @@ namespace Vellelio.MentalMap
                 {
                     g.DrawLine(Pens.Green, last.X, last.Y, p.X, p.Y);
                     last = new Point(p.X, p.Y);
-                    g.FillEllipse(new SolidBrush(Color.Green), p.X - 3, p.Y - 3, 6, 6);
+                    g.FillEllipse(Brushes.Green, p.X - 3, p.Y - 3, 6, 6);
                 }
                 i++;
             }

@@ -180,12 +180,14 @@ namespace Vellelio.MentalMap
                 // metoda DiferencePolygonu
                 if (Vellelio.Configs.Config.drawDiffPolygon && edge.diferencePolygon.Count > 0)
                 {
-                    g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue, 20)), edge.diferencePolygon.ToArray());
+                    using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue, 20)))
+                        g.FillPolygon(brush, edge.diferencePolygon.ToArray());
                 }
                 //metoda koridor
                 if (Vellelio.Configs.Config.showPoligon && edge.oldCoridor.Count > 0)
                 {
-                    g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue, 20)), edge.oldCoridor.ToArray());
+                    using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue, 20)))
+                        g.FillPolygon(brush, edge.oldCoridor.ToArray());
                     DrawPath.blue(g, edge.oldCoridor);
                 }
 
@@ -211,11 +213,11 @@ namespace Vellelio.MentalMap
                     {
                         if (i == 0 || i - 1 == path.Count) 
                         {
-                            g.FillEllipse(new SolidBrush(Color.Red), p2.X - 3, p2.Y - 3, 6, 6);
+                            g.FillEllipse(Brushes.Red, p2.X - 3, p2.Y - 3, 6, 6);
                         }
                         else 
                         {
-                            g.FillEllipse(new SolidBrush(Color.Red), p2.X - 3, p2.Y - 3, 6, 6);
+                            g.FillEllipse(Brushes.Red, p2.X - 3, p2.Y - 3, 6, 6);
                         }
 
                         
@@ -247,7 +249,7 @@ namespace Vellelio.MentalMap
                 {
                     x = (int)Math.Round(vert.pos[0]);
                     y = (int)Math.Round(vert.pos[1]);
-                    SolidBrush blackBrush = new SolidBrush(Color.Black);
+                    Brush blackBrush = Brushes.Black;
                     if (drawVertexAreas)
                     {
                         int x1 = x - vertexArea;

@@ -278,7 +278,7 @@ namespace Vellelio.MentalMap
            Vertex v2 = Enumerable.First(Enumerable.Where(graf.vertices, vertex => vertex.index == edge.node2Index));
            StackHelper.copyStackToStackReverse(edge.path, newPath);
            newPath.Pop();
-           Stack<Point> tmp = algo.draw(g, graf, new Point(Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 2).X, Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 2).Y), new Point(Convert.ToInt32(v2.pos[0]), Convert.ToInt32(v2.pos[1])), 600);
+           Stack<Point> tmp = algo.draw(g, graf, new Point(Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 2).X, Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 2).Y), new Point(Convert.ToInt32(v2.pos[0]) + v2.size / 2, Convert.ToInt32(v2.pos[1]) + v2.size / 2), 600);
            foreach (Point p in tmp) newPath.Push(p);
            newPath.Push(new Point(Convert.ToInt32(v2.pos[0]) + v2.size / 2, Convert.ToInt32(v2.pos[1]) + v2.size / 2));
 

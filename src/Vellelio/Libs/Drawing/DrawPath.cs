@@ -18,7 +18,7 @@ namespace Vellelio.Libs.Drawing
                 if (i == 0 || i - 1 == path.Count)
                 {
                     lastPoint = new Point(p.X, p.Y);
-                    g.FillEllipse(new SolidBrush(Color.Green), p.X - 3,
+                    g.FillEllipse(Brushes.Green, p.X - 3,
                     p.Y - 3,
                     6,
                     6);
@@ -28,7 +28,7 @@ namespace Vellelio.Libs.Drawing
                     g.DrawLine(Pens.Green, lastPoint.X, lastPoint.Y, p.X, p.Y);
                     lastPoint = new Point(p.X, p.Y);
 
-                    g.FillEllipse(new SolidBrush(Color.Green), p.X - 3,
+                    g.FillEllipse(Brushes.Green, p.X - 3,
                     p.Y - 3,
                     6,
                     6);
@@ -52,7 +52,7 @@ namespace Vellelio.Libs.Drawing
                     g.DrawLine(Pens.Green, lastPoint.X, lastPoint.Y, p.X, p.Y);
                     lastPoint = new CoridorPoint(p.X, p.Y);
 
-                    g.FillEllipse(new SolidBrush(Color.Green), p.X - 3,
+                    g.FillEllipse(Brushes.Green, p.X - 3,
                     p.Y - 3,
                     6,
                     6);
@@ -77,7 +77,7 @@ namespace Vellelio.Libs.Drawing
                     g.DrawLine(Pens.Violet, lastPoint.X, lastPoint.Y, p.X, p.Y);
                     lastPoint = new Point(p.X, p.Y);
 
-                    g.FillEllipse(new SolidBrush(Color.Violet), p.X - 3,
+                    g.FillEllipse(Brushes.Violet, p.X - 3,
                     p.Y - 3,
                     6,
                     6);
@@ -101,7 +101,7 @@ namespace Vellelio.Libs.Drawing
                     g.DrawLine(Pens.Red, lastPoint.X, lastPoint.Y, p.X, p.Y);
                     lastPoint = new Point(p.X, p.Y);
 
-                    g.FillEllipse(new SolidBrush(Color.Red), p.X - 5,
+                    g.FillEllipse(Brushes.Red, p.X - 5,
                     p.Y - 5,
                     10,
                     10);
@@ -125,7 +125,7 @@ namespace Vellelio.Libs.Drawing
                     g.DrawLine(Pens.Blue, lastPoint.X, lastPoint.Y, p.X, p.Y);
                     lastPoint = new Point(p.X, p.Y);
 
-                    g.FillEllipse(new SolidBrush(Color.Blue), p.X - 5,
+                    g.FillEllipse(Brushes.Blue, p.X - 5,
                     p.Y - 5,
                     10,
                     10);
@@ -134,7 +134,7 @@ namespace Vellelio.Libs.Drawing
             }
             if (path.Count < 2) return;
             g.DrawLine(Pens.Blue, path.First().X, path.First().Y, path.Last().X, path.Last().Y);
-            g.FillEllipse(new SolidBrush(Color.Blue), path.First().X - 5,
+            g.FillEllipse(Brushes.Blue, path.First().X - 5,
                     path.First().Y - 5,
                     10,
                     10);
@@ -155,7 +155,7 @@ namespace Vellelio.Libs.Drawing
                     g.DrawLine(Pens.Green, lastPoint.X, lastPoint.Y, p.X, p.Y);
                     lastPoint = new Point(p.X, p.Y);
 
-                    g.FillEllipse(new SolidBrush(Color.Green), p.X - 5,
+                    g.FillEllipse(Brushes.Green, p.X - 5,
                     p.Y - 5,
                     10,
                     10);
@@ -164,7 +164,7 @@ namespace Vellelio.Libs.Drawing
             }
             if (path.Count < 2) return;
             g.DrawLine(Pens.Green, path.First().X, path.First().Y, path.Last().X, path.Last().Y);
-            g.FillEllipse(new SolidBrush(Color.Green), path.First().X - 5,
+            g.FillEllipse(Brushes.Green, path.First().X - 5,
                     path.First().Y - 5,
                     10,
                     10);

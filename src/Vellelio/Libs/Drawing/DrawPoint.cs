@@ -10,91 +10,95 @@ namespace Vellelio.Libs.Drawing
     {
         public static void drawPoint(Graphics g, Point p, string clr = "red")
         {
-            SolidBrush brush = new SolidBrush(Color.Red);
+            Brush brush = Brushes.Red;
             if (clr.Equals("Blue"))
             {
-                brush = new SolidBrush(Color.Blue);
+                brush = Brushes.Blue;
             }
             if (clr.Equals("Green"))
             {
-                brush = new SolidBrush(Color.Green);
+                brush = Brushes.Green;
             }
             if (clr.Equals("Pink"))
             {
-                brush = new SolidBrush(Color.Pink);
+                brush = Brushes.Pink;
             }
             if (clr.Equals("Black"))
             {
-                brush = new SolidBrush(Color.Black);
+                brush = Brushes.Black;
             }
             g.FillEllipse(brush, p.X - 3, p.Y - 3, 6, 6);
         }
         public static void drawPoint(Graphics g, MentalMap.CoridorObjects.CoridorPoint p, string clr = "red")
         {
-            SolidBrush brush = new SolidBrush(Color.Red);
+            Brush brush = Brushes.Red;
             if (clr.Equals("Blue"))
             {
-                brush = new SolidBrush(Color.Blue);
+                brush = Brushes.Blue;
             }
             if (clr.Equals("Green"))
             {
-                brush = new SolidBrush(Color.Green);
+                brush = Brushes.Green;
             }
             if (clr.Equals("Pink"))
             {
-                brush = new SolidBrush(Color.Pink);
+                brush = Brushes.Pink;
             }
             if (clr.Equals("Black"))
             {
-                brush = new SolidBrush(Color.Black);
+                brush = Brushes.Black;
             }
 
             g.FillEllipse(brush, p.X - 3, p.Y - 3, 6, 6);
         }
         public static void drawHighligthedPoint(Graphics g, Point p, string clr = "red" , int size = 6)
         {
-            SolidBrush brush = new SolidBrush(Color.Red);
+            Brush brush = Brushes.Red;
             if (clr.Equals("Blue"))
             {
-                brush = new SolidBrush(Color.Blue);
+                brush = Brushes.Blue;
             }
             if (clr.Equals("Green"))
             {
-                brush = new SolidBrush(Color.Green);
+                brush = Brushes.Green;
             }
             if (clr.Equals("Pink"))
             {
-                brush = new SolidBrush(Color.Pink);
+                brush = Brushes.Pink;
             }
             if (clr.Equals("Black"))
             {
-                brush = new SolidBrush(Color.Black);
+                brush = Brushes.Black;
             }
             if (clr.Equals("Gray"))
             {
-                brush = new SolidBrush(Color.Gray);
+                brush = Brushes.Gray;
             }
             g.FillEllipse(brush, p.X - size, p.Y - size, size * 2, size * 2);
             
         }
         public static void drawHighligthedPoint(Graphics g, MentalMap.CoridorObjects.CoridorPoint p, string clr = "red" , int size = 6)
         {
-            SolidBrush brush = new SolidBrush(Color.Red);
+            Brush brush = Brushes.Red;
             if (clr.Equals("Blue"))
             {
-                brush = new SolidBrush(Color.Blue);
+                brush = Brushes.Blue;
             }
             if (clr.Equals("Green"))
             {
-                brush = new SolidBrush(Color.Green);
+                brush = Brushes.Green;
             }
             if (clr.Equals("Pink"))
             {
-                brush = new SolidBrush(Color.Pink);
+                brush = Brushes.Pink;
             }
             if (clr.Equals("Black"))
             {
-                brush = new SolidBrush(Color.Black);
+                brush = Brushes.Black;
+            }
+            if (clr.Equals("Gray"))
+            {
+                brush = Brushes.Gray;
             }
             g.FillEllipse(brush, p.X - size, p.Y - size, size * 2, size * 2);
         }

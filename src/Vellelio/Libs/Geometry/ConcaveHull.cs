@@ -10,18 +10,17 @@ namespace Vellelio.Libs.Geometry
     {
         public static Stack<Point> computeConcaveHull(Graphics g, Stack<Point> points)
         {
-            g.FillEllipse(new SolidBrush(Color.Pink), 213, 213, 14, 14);
-            points.Push(new Point(220, 220));
+            g.FillEllipse(Brushes.Pink, 213, 213, 14, 14);
             Stack<Point> qConvexHull = ConvexHull.computeConvexHull(g, points);
 
             int pi = 3;
 
             Stack<Point> qConvexHull2 = ConvexHull.computeConvexHull(g, points);
-            for (int i = 0; i < qConvexHull2.Count()-1;i++ )
+            for (int i = 0; i < qConvexHull2.Count();i++ )
             {
                 Console.WriteLine(i);
                 Point vi = qConvexHull2.ElementAt(i);
-                Point vj = qConvexHull2.ElementAt(i + 1);
+                Point vj = qConvexHull2.ElementAt((i + 1) % qConvexHull2.Count());
                
                 int minDE = 999999; //Min distance
                 int MAXV = -1; //Min point
@@ -57,22 +56,15 @@ namespace Vellelio.Libs.Geometry
                     if (DE2 > 0)
                     {
                        
-                        if (d1D2 / DE2 > pi)
+                        if ((double)d1D2 / DE2 > pi)
                         {
                             Stack<Point> t1 = new Stack<Point>();
-                            t1.Push(vj);
-                            t1.Push(MAX);
-                            t1.Push(vi);
 
                             for (int j = qConvexHull2.Count() - 1; j >= 0; j--)
                             {
-                                bool pushIt = true;
-                                if(qConvexHull2.ElementAt(j).X==vi.X && qConvexHull2.ElementAt(j).Y==vi.Y)
-                                    pushIt = false;
-                                if (qConvexHull2.ElementAt(j).X == vj.X && qConvexHull2.ElementAt(j).Y == vj.Y)
-                                    pushIt = false;
-                                if (pushIt)
                                 t1.Push(qConvexHull2.ElementAt(j));
+                                if (j == (i + 1) % qConvexHull2.Count())
+                                    t1.Push(MAX);
                             }
                             qConvexHull2.Clear();
                             StackHelper.copyStackToStack(t1,qConvexHull2);
@@ -98,12 +90,12 @@ namespace Vellelio.Libs.Geometry
             double pi = 1.5;
 
             List<HullEdge> t = new List<HullEdge>();
-            for (int i = 0; i < qConvexHull.Count() - 1; i++)
+            for (int i = 0; i < qConvexHull.Count(); i++)
             {
-                t.Add(new HullEdge(qConvexHull.ElementAt(i), qConvexHull.ElementAt(i + 1)));
+                t.Add(new HullEdge(qConvexHull.ElementAt(i), qConvexHull.ElementAt((i + 1) % qConvexHull.Count())));
             }
 
-            for (int i = 0; i < t.Count() - 1; i++)
+            for (int i = 0; i < t.Count(); i++)
             {
                 HullEdge currentEdge = t.ElementAt(i);
                 int minDE = 999999; //Min distance
@@ -113,7 +105,7 @@ namespace Vellelio.Libs.Geometry
 
                     if (!StackHelper.isPointInStack(points.ElementAt(j), qConvexHull))
                     {
-                        if (!isPointInEdgeStack(points.ElementAt(j), qHull))
+                        if (!isPointInEdgeStack(points.ElementAt(j), t))
                         {
                             int DEtmp = DE(points.ElementAt(j), currentEdge.x, currentEdge.y);
                             if (DEtmp < minDE)
@@ -140,7 +132,7 @@ namespace Vellelio.Libs.Geometry
                     if (DE2 > 0)
                     {
 
-                        if (d1D2 / DE2 > pi)
+                        if ((double)d1D2 / DE2 > pi)
                         {
                             t.Add(new HullEdge(currentEdge.x, MAX));
                             t.Add(new HullEdge(MAX, currentEdge.y));
@@ -153,7 +145,7 @@ namespace Vellelio.Libs.Geometry
                                     t.RemoveAt(j);
                                 }
                             }
-                            i = 0;
+                            i = -1;
                         }
                     }
                 }
@@ -163,9 +155,16 @@ namespace Vellelio.Libs.Geometry
             for (int i = 0; i < t.Count(); i++)
             {
                 g.DrawLine(Pens.Blue, t.ElementAt(i).x.X, t.ElementAt(i).x.Y, t.ElementAt(i).y.X, t.ElementAt(i).y.Y);
-                g.FillEllipse(new SolidBrush(Color.Blue), t.ElementAt(i).x.X - 3, t.ElementAt(i).x.Y - 3, 6, 6);
+                g.FillEllipse(Brushes.Blue, t.ElementAt(i).x.X - 3, t.ElementAt(i).x.Y - 3, 6, 6);
             }
-            return qConvexHull;
+            Stack<Point> qConcaveHull = new Stack<Point>();
+            HullEdge next = t.ElementAt(0);
+            for (int i = 0; i < t.Count(); i++)
+            {
+                qConcaveHull.Push(next.x);
+                next = t.First(e => e.x == next.y);
+            }
+            return qConcaveHull;
 
         }
 

@@ -45,6 +45,10 @@ namespace Vellelio.Libs.Geometry
             Point p = path.ElementAt(index - 1);
             Point q = path.ElementAt(index);
             double length = Math.Sqrt(Math.Pow(q.X - p.X, 2) + Math.Pow(q.Y - p.Y, 2));
+            if (length == 0)
+            {
+                return p;
+            }
             return new Point(
                 Convert.ToInt32(Math.Round(p.X + (q.X - p.X) * distance / length)),
                 Convert.ToInt32(Math.Round(p.Y + (q.Y - p.Y) * distance / length)));

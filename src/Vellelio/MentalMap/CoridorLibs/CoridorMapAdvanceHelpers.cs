@@ -90,7 +90,7 @@ namespace Vellelio.MentalMap.CoridorLibs
                 }
                 if (point)
                 {
-                    g.FillEllipse(new SolidBrush(Color.Green), p.X - 5, p.Y - 5, 10, 10);
+                    g.FillEllipse(Brushes.Green, p.X - 5, p.Y - 5, 10, 10);
                     diferencePolygon.Push(p);
                 }
             }
@@ -109,13 +109,14 @@ namespace Vellelio.MentalMap.CoridorLibs
                 }
                 if (point)
                 {
-                    g.FillEllipse(new SolidBrush(Color.Pink), p.X - 5, p.Y - 5, 10, 10);
+                    g.FillEllipse(Brushes.Pink, p.X - 5, p.Y - 5, 10, 10);
                     diferencePolygon.Push(p);
                 }
             }
             if (diferencePolygon.Count > 0)
             {
-                g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Yellow, 20)), diferencePolygon.ToArray());
+                using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Yellow, 20)))
+                    g.FillPolygon(brush, diferencePolygon.ToArray());
             }
 
             edge.diferencePolygon.Clear();

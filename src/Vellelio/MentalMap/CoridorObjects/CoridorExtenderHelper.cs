@@ -190,7 +190,7 @@ namespace Vellelio.MentalMap.CoridorObjects
             int wY = y.Y - x.Y;
             double wX2 = Math.Pow(Math.Abs(y.X - x.X), 2);
             double wY2 = Math.Pow(Math.Abs(y.Y - x.Y), 2);
-            int velkost = Convert.ToInt32(Math.Floor(Math.Sqrt(wX2 + wY2)));
+            int velkost = Math.Max(1, Convert.ToInt32(Math.Floor(Math.Sqrt(wX2 + wY2))));
 
             int vecXEdge = ((vec * wY / velkost) / 2);
             int vecYEdge = ((vec * wX / velkost) / 2);

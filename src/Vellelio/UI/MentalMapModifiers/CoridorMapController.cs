@@ -17,7 +17,7 @@ namespace Vellelio.UI.MentalMapModifiers
             double alpha = -150;
             try
             {
-                alpha = Convert.ToInt32(mTextBox.Text);
+                alpha = Convert.ToDouble(mTextBox.Text);
             }
             catch (FormatException error)
             {

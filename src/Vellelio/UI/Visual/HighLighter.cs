@@ -25,7 +25,7 @@ namespace Vellelio.UI.Visual
         {
             foreach (Vertex vertex in isUnderMouser)
             {
-                g.FillEllipse(new SolidBrush(Color.Green), Convert.ToInt32(Math.Round(vertex.pos[0])), Convert.ToInt32(Math.Round(vertex.pos[1])), vertex.size, vertex.size);
+                g.FillEllipse(Brushes.Green, Convert.ToInt32(Math.Round(vertex.pos[0])), Convert.ToInt32(Math.Round(vertex.pos[1])), vertex.size, vertex.size);
             }
             //normalizace predchozich vrcholu
             normalise(g, mGraph, isUnderMouser);
@@ -44,7 +44,7 @@ namespace Vellelio.UI.Visual
                 if (hasToComeBack && vertex.isUnderMouse)
                 {
                     vertex.isUnderMouse = false;
-                    g.FillEllipse(new SolidBrush(Color.Black), Convert.ToInt32(Math.Round(vertex.pos[0])), Convert.ToInt32(Math.Round(vertex.pos[1])), vertex.size, vertex.size);
+                    g.FillEllipse(Brushes.Black, Convert.ToInt32(Math.Round(vertex.pos[0])), Convert.ToInt32(Math.Round(vertex.pos[1])), vertex.size, vertex.size);
                 }
             }
         }

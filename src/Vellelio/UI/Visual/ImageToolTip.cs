@@ -16,8 +16,9 @@ namespace Vellelio.UI.Visual
                 {
                     sTmp += s;
                 }
-                System.Security.Cryptography.HashAlgorithm sha256 = System.Security.Cryptography.SHA256.Create();
-                byte[] hash = sha256.ComputeHash(Encoding.UTF8.GetBytes(sTmp));
+                byte[] hash;
+                using (System.Security.Cryptography.HashAlgorithm sha256 = System.Security.Cryptography.SHA256.Create())
+                    hash = sha256.ComputeHash(Encoding.UTF8.GetBytes(sTmp));
 
                 if (getHashString(hash) == lasHash)
                 {
@@ -38,14 +39,16 @@ namespace Vellelio.UI.Visual
 
         private static void draw(Graphics g, List<String> tips, int mouseX, int mouseY)
         {
-            Font f = new Font("Arial", 12);
-            SolidBrush s = new SolidBrush(Color.Black);
-            StringFormat d = new StringFormat();
-            int count = 0;
-            foreach (String str in tips)
+            using (Font f = new Font("Arial", 12))
+            using (StringFormat d = new StringFormat())
             {
-                g.DrawString(str, f, s, mouseX, mouseY + (count * 15), d);
-                count++;
+                Brush s = Brushes.Black;
+                int count = 0;
+                foreach (String str in tips)
+                {
+                    g.DrawString(str, f, s, mouseX, mouseY + (count * 15), d);
+                    count++;
+                }
             }
         }
 

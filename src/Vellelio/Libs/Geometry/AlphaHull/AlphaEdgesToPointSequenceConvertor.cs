@@ -36,7 +36,8 @@ namespace Vellelio.Libs.Geometry.AlphaHull
             }
             if (showPoligon && result.Count >= 3)
             {
-                g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Pink)), result.ToArray());
+                using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Pink)))
+                    g.FillPolygon(brush, result.ToArray());
             }
             DrawPath.simple(g, result);
             return result;

@@ -63,7 +63,7 @@ namespace Vellelio.Libs.Geometry.AlphaHull.Geometry
 
             if (drawCenter)
             {
-                g.FillEllipse(new SolidBrush(Color.Orange), Convert.ToInt32(Math.Round(xCenter)) - 3, Convert.ToInt32(Math.Round(yCenter)) - 3, 6, 6);
+                g.FillEllipse(Brushes.Orange, Convert.ToInt32(Math.Round(xCenter)) - 3, Convert.ToInt32(Math.Round(yCenter)) - 3, 6, 6);
             }
             //Get radius
             double radius_x = Math.Abs(p3.X-xCenter);

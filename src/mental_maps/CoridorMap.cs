@@ -147,7 +147,8 @@ namespace mental_maps
         {
             Point[] boxPoints = new Point[] { edgeBox.ElementAt(0), edgeBox.ElementAt(1), edgeBox.ElementAt(2), edgeBox.ElementAt(3) };
            
-            g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue)), boxPoints);
+            using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Blue)))
+                g.FillPolygon(brush, boxPoints);
 
         }
 
@@ -155,13 +156,15 @@ namespace mental_maps
         {
             Point[] boxPoints = new Point[] { edgeBox.ElementAt(0), edgeBox.ElementAt(1), edgeBox.ElementAt(2), edgeBox.ElementAt(3) };
 
-            g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Red)), boxPoints);
+            using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Red)))
+                g.FillPolygon(brush, boxPoints);
         }
 
         private void drawVerticeBox(Graphics g, Stack<Point> edgeBox)
         {
             Point[] boxPoints = new Point[] { edgeBox.ElementAt(0), edgeBox.ElementAt(1), edgeBox.ElementAt(2), edgeBox.ElementAt(3) };
-            g.FillPolygon(new SolidBrush(ColorTransformer.Color2Transparent(Color.Green)), boxPoints);
+            using (SolidBrush brush = new SolidBrush(ColorTransformer.Color2Transparent(Color.Green)))
+                g.FillPolygon(brush, boxPoints);
         }
     }
 

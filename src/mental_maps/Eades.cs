@@ -46,13 +46,13 @@ namespace mental_maps
                         {
                             if (n1.pos[0] > n2.pos[0])
                             {
-                                n1.pos[0] = Math.Round(n1.pos[0] + ((fa) * -1) * gostek);
-                                n2.pos[0] = Math.Round(n2.pos[0] + (fa * gostek));
+                                n1.pos[0] = n1.pos[0] + ((fa) * -1) * gostek;
+                                n2.pos[0] = n2.pos[0] + (fa * gostek);
                             }
                             else
                             {
-                                n1.pos[0] = Math.Round(n1.pos[0] + (fa * gostek));
-                                n2.pos[0] = Math.Round(n2.pos[0] + ((fa) * -1) * gostek);
+                                n1.pos[0] = n1.pos[0] + (fa * gostek);
+                                n2.pos[0] = n2.pos[0] + ((fa) * -1) * gostek;
                             }
 
                             if (n1.pos[1] > n2.pos[1])
@@ -92,7 +92,7 @@ namespace mental_maps
                                     double xxx = Math.Abs(v1.pos[0] - v2.pos[0]);
                                     double yyy = Math.Abs(v1.pos[1] - v2.pos[1]);
                                     double pyt = Math.Sqrt(Math.Pow(xxx, 2) + Math.Pow(yyy, 2));
-                                    rr = Kir/Math.Sqrt(pyt);
+                                    rr = Kir/Math.Sqrt(Math.Max(pyt, 1));
 
                                     if (v1.pos[0] > v2.pos[0])
                                     {
@@ -136,7 +136,7 @@ namespace mental_maps
                 {
                     int x = (int)Math.Round(v.pos[0]);
                     int y = (int)Math.Round(v.pos[1]);
-                    SolidBrush brush = new SolidBrush(Color.Black); 
+                    Brush brush = Brushes.Black; 
 
                     if (drawCirle)
                     {
@@ -163,7 +163,7 @@ namespace mental_maps
                     int x2 = (int)Math.Round(node2.pos[0]);
                     int y2 = (int)Math.Round(node2.pos[1]);
                     
-                    SolidBrush brush = new SolidBrush(Color.Black); 
+                    Brush brush = Brushes.Black; 
                     g.DrawLine(Pens.Black, x1 + (vertexSize / 2), y1 + (vertexSize / 2), x2 + (vertexSize / 2), y2 + (vertexSize / 2));
                 }
 

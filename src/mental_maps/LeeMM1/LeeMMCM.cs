@@ -267,7 +267,7 @@ namespace mental_maps.LeeMM1
                     g.DrawLine(Pens.Green, lastPoint.X, lastPoint.Y, p.X, p.Y);
                     lastPoint = new Point(p.X, p.Y);
 
-                    SolidBrush brush = new SolidBrush(Color.Green);
+                    Brush brush = Brushes.Green;
                     g.FillEllipse(brush, p.X - 3, p.Y - 3, 6, 6);
                 }
                 i++;

@@ -19,7 +19,7 @@ namespace mental_maps.coridor_map
             double y3 = Math.Pow(Math.Abs(edgeBox.P1.Y - edgeBox.P2.Y), 2);
 
 
-            int deltaSize = Convert.ToInt32(Math.Floor(Math.Sqrt(x3 + y3)));
+            int deltaSize = Math.Max(1, Convert.ToInt32(Math.Floor(Math.Sqrt(x3 + y3))));
             int deltaX = distance * y / deltaSize / 2;
             int deltaY = distance * x / deltaSize / 2;
             Point vonkajsi;
@@ -157,7 +157,7 @@ namespace mental_maps.coridor_map
             int deltaY = y.Y - x.Y;
 
 
-            int deltaSize = Convert.ToInt32(Math.Floor(Math.Sqrt(x3 + y3)));
+            int deltaSize = Math.Max(1, Convert.ToInt32(Math.Floor(Math.Sqrt(x3 + y3))));
             int deltaXD = b * deltaY / deltaSize / 2;
             int deltaYD = b * deltaX / deltaSize / 2;
 

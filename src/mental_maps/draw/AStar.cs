@@ -49,6 +49,7 @@ namespace mental_maps.draw
                 if (current.X >= end.X - granul * 2 && current.X <= end.X + granul * 2 && current.Y >= end.Y - granul * 2 && current.Y <= end.Y + granul * 2)
                 {
                     Console.WriteLine(cameFrom[end.X, end.Y, 0] + " || " + cameFrom[end.X, end.Y, 1]);
+                    t = 0;
                     if (cameFrom[end.X, end.Y, 0] == 0 && cameFrom[end.X, end.Y, 1] == 0)
                     {
                     }
@@ -189,7 +190,7 @@ namespace mental_maps.draw
                 }
                 if (oldWay != way || !allowCompact)
                 {
-                    newpath.Push(new Point(path.ElementAt(i).X, path.ElementAt(i).Y));
+                    newpath.Push(new Point(first.X, first.Y));
                 }
                 oldWay = way;
             }

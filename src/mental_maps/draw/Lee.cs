@@ -35,6 +35,7 @@ namespace mental_maps.draw
 
             this.graf = graf;
             counter = 0;
+            smer = -1;
             startXOriginal = start.X;
             startYOriginal = start.Y;
 
@@ -58,7 +59,7 @@ namespace mental_maps.draw
             int[,] valuedNeightboors = getValuedNeightboors(g, visited, x, y, checkForNode);
 
             bool contains = false;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 8; i++)
             {
                 if (checkForFinishInRadius(valuedNeightboors[i, 0], valuedNeightboors[i, 1], finishX, finishY))
                 {
@@ -233,7 +234,10 @@ namespace mental_maps.draw
         {
             Random r = new Random();
             path.Clear();
-            
+            visited.Clear();
+            counter = 0;
+            smer = -1;
+
             constructPath(x, y, finishX, finishY, r);
 
             return path;

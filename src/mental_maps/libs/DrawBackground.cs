@@ -7,8 +7,8 @@ namespace mental_maps.libs
     {
         internal static void hex(Graphics g, PictureBox pictureBox1)
         {
-            Pen pn2 = new Pen(ColorTranslator.FromHtml("#EDE6E9"));
-            for (int i = 0; i < pictureBox1.Width; i++)
+            using (Pen pn2 = new Pen(ColorTranslator.FromHtml("#EDE6E9")))
+            for (int i = 0; i < System.Math.Max(pictureBox1.Width, pictureBox1.Height); i++)
             {
                 if (i % 10 == 0)
                 {

@@ -9,86 +9,86 @@ namespace mental_maps.libs
     {
         internal static void drawPoint(Graphics g, Point p, string clr = "red")
         {
-            SolidBrush myBrush = new SolidBrush(System.Drawing.Color.Red);
+            Brush myBrush = Brushes.Red;
             if (clr.Equals("Blue"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Blue);
+                myBrush = Brushes.Blue;
             }
             if (clr.Equals("Green"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Green);
+                myBrush = Brushes.Green;
             }
             if (clr.Equals("Pink"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Pink);
+                myBrush = Brushes.Pink;
             }
             if (clr.Equals("Black"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Black);
+                myBrush = Brushes.Black;
             }
             g.FillEllipse(myBrush, p.X - 3, p.Y - 3, 6, 6);
         }
         internal static void drawPoint(Graphics g, CoridorPoint p, string clr = "red")
         {
-            SolidBrush myBrush = new SolidBrush(System.Drawing.Color.Red);
+            Brush myBrush = Brushes.Red;
             if (clr.Equals("Blue"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Blue);
+                myBrush = Brushes.Blue;
             }
             if (clr.Equals("Green"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Green);
+                myBrush = Brushes.Green;
             }
             if (clr.Equals("Pink"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Pink);
+                myBrush = Brushes.Pink;
             }
             if (clr.Equals("Black"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Black);
+                myBrush = Brushes.Black;
             }
             g.FillEllipse(myBrush, p.X - 3, p.Y - 3, 6, 6);
         }
 
         internal static void drawHighligthedPoint(Graphics g, Point p, string clr = "red")
         {
-            SolidBrush myBrush = new SolidBrush(System.Drawing.Color.Red);
+            Brush myBrush = Brushes.Red;
             if (clr.Equals("Blue"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Blue);
+                myBrush = Brushes.Blue;
             }
             if (clr.Equals("Green"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Green);
+                myBrush = Brushes.Green;
             }
             if (clr.Equals("Pink"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Pink);
+                myBrush = Brushes.Pink;
             }
             if (clr.Equals("Black"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Black);
+                myBrush = Brushes.Black;
             }
             g.FillEllipse(myBrush, p.X - 6, p.Y - 6, 12, 12);
         }
         internal static void drawHighligthedPoint(Graphics g, CoridorPoint p, string clr = "red")
         {
-            SolidBrush myBrush = new SolidBrush(System.Drawing.Color.Red);
+            Brush myBrush = Brushes.Red;
             if (clr.Equals("Blue"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Blue);
+                myBrush = Brushes.Blue;
             }
             if (clr.Equals("Green"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Green);
+                myBrush = Brushes.Green;
             }
             if (clr.Equals("Pink"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Pink);
+                myBrush = Brushes.Pink;
             }
             if (clr.Equals("Black"))
             {
-                myBrush = new SolidBrush(System.Drawing.Color.Black);
+                myBrush = Brushes.Black;
             }
             g.FillEllipse(myBrush, p.X - 6, p.Y - 6, 12, 12);
         }

@@ -81,12 +81,6 @@ namespace Vellelio.Libs.Geometry
         public static Stack<Point> computeConcaveHull2(Graphics g, Stack<Point> points)
         {
             Stack<Point> qConvexHull = ConvexHull.computeConvexHull(g, points);
-            List<HullEdge> qHull = new List<HullEdge>();
-            for (int i = 0; i < qConvexHull.Count() - 1; i++)
-            {
-                qHull.Add(new HullEdge(qConvexHull.ElementAt(i), qConvexHull.ElementAt(i + 1)));
-            }
-
             double pi = 1.5;
 
             List<HullEdge> t = new List<HullEdge>();

@@ -31,7 +31,7 @@ namespace Vellelio.MentalMap
         public Stack<Point> maxConstraints(Graphics g, MainDraw algo, Edge edge, Stack<Point> path)
         {
            
-        if(Enumerable.Count(edge.path)==0)
+        if(edge.path.Count()==0)
             {
                 copyStackToStack(path, edge.path);
                 return path;

@@ -29,7 +29,7 @@ namespace Vellelio.MentalMap
         public Stack<Point> maxDiferentPoints(Graphics g, Graph graf, DrawInterface algo, Edge edge, Stack<Point> path)
         {
             
-            if (Enumerable.Count(edge.path) == 0)
+            if (edge.path.Count() == 0)
             {
                 StackHelper.copyStackToStack(path, edge.path);
                 return path;
@@ -70,15 +70,15 @@ namespace Vellelio.MentalMap
 
                 Point lastX = new Point();
 
-                if (Enumerable.ElementAt(edge.path, 0).X != Enumerable.ElementAt(path, 0).X
-                   || Enumerable.ElementAt(edge.path, 0).Y != Enumerable.ElementAt(path, 0).Y)
+                if (edge.path.ElementAt(0).X != path.ElementAt(0).X
+                   || edge.path.ElementAt(0).Y != path.ElementAt(0).Y)
                 {
                     firstVerticeChange(g, graf, algo, edge, path, newPath);
                     return path;
                 }
                 else
-                   if (Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 1).X != Enumerable.ElementAt(path, Enumerable.Count(path) - 1).X
-                   || Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 1).Y != Enumerable.ElementAt(path, Enumerable.Count(path) - 1).Y)
+                   if (edge.path.ElementAt(edge.path.Count() - 1).X != path.ElementAt(path.Count() - 1).X
+                   || edge.path.ElementAt(edge.path.Count() - 1).Y != path.ElementAt(path.Count() - 1).Y)
                 {
                     lastVerticeChange(g, graf, algo, edge, path, newPath);
                     return path;
@@ -89,18 +89,18 @@ namespace Vellelio.MentalMap
                 int dip = -1;
                 while (i < cnt && state)
                 {
-                    if (Enumerable.Count(edge.path) > i && Enumerable.Count(path) > i)
-                        if (Enumerable.ElementAt(edge.path, i).X != Enumerable.ElementAt(path, i).X || Enumerable.ElementAt(edge.path, i).Y != Enumerable.ElementAt(path, i).Y)
+                    if (edge.path.Count() > i && path.Count() > i)
+                        if (edge.path.ElementAt(i).X != path.ElementAt(i).X || edge.path.ElementAt(i).Y != path.ElementAt(i).Y)
                         {
-                            origPath.Push(Enumerable.ElementAt(edge.path, i));
+                            origPath.Push(edge.path.ElementAt(i));
                             state = false;
                             dip = i;
                         }
                         else
                         {
-                            newPath.Push(Enumerable.ElementAt(edge.path, i));
-                            lastX.X = Enumerable.ElementAt(edge.path, i).X;
-                            lastX.Y = Enumerable.ElementAt(edge.path, i).Y;
+                            newPath.Push(edge.path.ElementAt(i));
+                            lastX.X = edge.path.ElementAt(i).X;
+                            lastX.Y = edge.path.ElementAt(i).Y;
                             i++;
                         }
                     else
@@ -110,9 +110,9 @@ namespace Vellelio.MentalMap
                     }
                 }
                 i += Config.maxDifferent;
-                if (!(Enumerable.Count(oldPath) > i))
+                if (!(oldPath.Count() > i))
                 {
-                    i = Enumerable.Count(oldPath) - 1;
+                    i = oldPath.Count() - 1;
                 }
 
                 //vypnutím tejto IF klasuly sa vypne spracovanie nového modelu
@@ -134,16 +134,16 @@ namespace Vellelio.MentalMap
                     for (int j = dip; j < i; j++)
                     {
                         //TYTO BODY TIAZAJÚ DIFERENCE POLYGON
-                        if (j < Enumerable.Count(path))
+                        if (j < path.Count())
                         {
-                            Point fromList = Enumerable.ElementAt(path, j);
+                            Point fromList = path.ElementAt(j);
                             newPath.Push(fromList);
                             origPath.Push(fromList);
                         }
                     }
 
-                    if (Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 1).X == Enumerable.ElementAt(newPath, 0).X
-                         && Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 1).Y == Enumerable.ElementAt(newPath, 0).Y)
+                    if (edge.path.ElementAt(edge.path.Count() - 1).X == newPath.ElementAt(0).X
+                         && edge.path.ElementAt(edge.path.Count() - 1).Y == newPath.ElementAt(0).Y)
                     {
                         // ak je posledny bod priradem posledný bod nejakej cesty
                     }
@@ -156,23 +156,23 @@ namespace Vellelio.MentalMap
                         i--;
 
                         double[] P = new double[2];
-                        P[0] = Enumerable.ElementAt(path, i).X;
-                        P[1] = Enumerable.ElementAt(path, i).Y;
+                        P[0] = path.ElementAt(i).X;
+                        P[1] = path.ElementAt(i).Y;
 
 
                         double minDist = -1;
                         int selectedOld = -1;
-                        for (int j = i; j < Enumerable.Count(edge.path); j++)
+                        for (int j = i; j < edge.path.Count(); j++)
                         {
 
                             double[] V0 = new double[2];
                             double[] V1 = new double[2];
 
-                            V0[0] = Enumerable.ElementAt(edge.path, j - 1).X;
-                            V0[1] = Enumerable.ElementAt(edge.path, j - 1).Y;
+                            V0[0] = edge.path.ElementAt(j - 1).X;
+                            V0[1] = edge.path.ElementAt(j - 1).Y;
 
-                            V1[0] = Enumerable.ElementAt(edge.path, j).X;
-                            V1[1] = Enumerable.ElementAt(edge.path, j).Y;
+                            V1[0] = edge.path.ElementAt(j).X;
+                            V1[1] = edge.path.ElementAt(j).Y;
 
                             double distance2D = PointLine.LineToPointDistance2D(V0, V1, P, true);
                             if (minDist == -1)
@@ -219,9 +219,9 @@ namespace Vellelio.MentalMap
                         }
 
 
-                        for (int j = selectedOld; j < Enumerable.Count(oldPath); j++)
+                        for (int j = selectedOld; j < oldPath.Count(); j++)
                         {
-                            Point fromList = Enumerable.ElementAt(oldPath, j);
+                            Point fromList = oldPath.ElementAt(j);
                             newPath.Push(fromList);
 
                         }
@@ -259,8 +259,8 @@ namespace Vellelio.MentalMap
 
         
         private void firstVerticeChange(Graphics g, Graph graf, DrawInterface algo, Edge edge, Stack<Point> path, Stack<Point> newPath) {
-           Vertex v1 = Enumerable.First(Enumerable.Where(graf.vertices, vertex => vertex.index == edge.node1Index));
-           Stack<Point> tmp = algo.draw(g, graf, new Point(Convert.ToInt32(v1.pos[0]) + v1.size / 2, Convert.ToInt32(v1.pos[1]) + v1.size / 2), new Point(Enumerable.ElementAt(edge.path, 1).X, Enumerable.ElementAt(edge.path, 1).Y), 600);
+           Vertex v1 = graf.vertices.Where(vertex => vertex.index == edge.node1Index).First();
+           Stack<Point> tmp = algo.draw(g, graf, new Point(Convert.ToInt32(v1.pos[0]) + v1.size / 2, Convert.ToInt32(v1.pos[1]) + v1.size / 2), new Point(edge.path.ElementAt(1).X, edge.path.ElementAt(1).Y), 600);
            newPath.Push(new Point(Convert.ToInt32(v1.pos[0]) + v1.size / 2, Convert.ToInt32(v1.pos[1]) + v1.size / 2));
            foreach(Point p in tmp)newPath.Push(p);
 
@@ -275,10 +275,10 @@ namespace Vellelio.MentalMap
 
        private void lastVerticeChange(Graphics g, Graph graf, DrawInterface algo, Edge edge, Stack<Point> path, Stack<Point> newPath)
        {
-           Vertex v2 = Enumerable.First(Enumerable.Where(graf.vertices, vertex => vertex.index == edge.node2Index));
+           Vertex v2 = graf.vertices.Where(vertex => vertex.index == edge.node2Index).First();
            StackHelper.copyStackToStackReverse(edge.path, newPath);
            newPath.Pop();
-           Stack<Point> tmp = algo.draw(g, graf, new Point(Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 2).X, Enumerable.ElementAt(edge.path, Enumerable.Count(edge.path) - 2).Y), new Point(Convert.ToInt32(v2.pos[0]) + v2.size / 2, Convert.ToInt32(v2.pos[1]) + v2.size / 2), 600);
+           Stack<Point> tmp = algo.draw(g, graf, new Point(edge.path.ElementAt(edge.path.Count() - 2).X, edge.path.ElementAt(edge.path.Count() - 2).Y), new Point(Convert.ToInt32(v2.pos[0]) + v2.size / 2, Convert.ToInt32(v2.pos[1]) + v2.size / 2), 600);
            foreach (Point p in tmp) newPath.Push(p);
            newPath.Push(new Point(Convert.ToInt32(v2.pos[0]) + v2.size / 2, Convert.ToInt32(v2.pos[1]) + v2.size / 2));
 

@@ -4,6 +4,7 @@ using Vellelio.Libs.Geometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Drawing;
 
 namespace Vellelio.Measurements
 {
@@ -14,7 +15,7 @@ namespace Vellelio.Measurements
         static double MMPathLengthNew = 0;
         static double AlgoPathLength = 0;
         static double AlgoPathLengthNew = 0;
-        public static void evaluate(System.Drawing.Graphics g, System.Collections.Generic.Stack<System.Drawing.Point> path, int mode)
+        public static void evaluate(Graphics g, Stack<Point> path, int mode)
         {
             if (path.Count > 0)
             {

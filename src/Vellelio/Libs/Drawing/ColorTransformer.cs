@@ -6,8 +6,7 @@ namespace Vellelio.Libs.Drawing
     {
         public static Color Color2Transparent(Color c, int opacity = 20)
         {
-            int _opacity = opacity;
-            return Color.FromArgb(_opacity, (int)c.R, (int)c.G, (int)c.B);
+            return Color.FromArgb(opacity, c.R, c.G, c.B);
               
         }
     }

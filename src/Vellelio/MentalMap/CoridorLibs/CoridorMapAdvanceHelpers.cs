@@ -74,15 +74,12 @@ namespace Vellelio.MentalMap.CoridorLibs
 
         internal static void drawDiffPoligon(Graphics g, Edge edge, Stack<Point> zaloha, Stack<Point> pathInCorridor, Stack<Point> diferencePolygon)
         {
-            foreach (Point p1 in zaloha)
+            foreach (Point p in zaloha)
             {
                 // porovna to jestli to ma ten bod 
-                Point p = p1;
                 bool point = true;
-                foreach (Point p2 in pathInCorridor)
+                foreach (Point q in pathInCorridor)
                 {
-                    Point q = p2;
-
                     if (p.X == q.X && p.Y == q.Y)
                     {
                         point = false;
@@ -94,14 +91,11 @@ namespace Vellelio.MentalMap.CoridorLibs
                     diferencePolygon.Push(p);
                 }
             }
-            foreach (Point p1 in pathInCorridor)
+            foreach (Point p in pathInCorridor)
             {
-                Point p = p1;
                 bool point = true;
-                foreach (Point p2 in zaloha)
+                foreach (Point q in zaloha)
                 {
-                    Point q = p2;
-
                     if (p.X == q.X && p.Y == q.Y)
                     {
                         point = false;

@@ -19,7 +19,7 @@ namespace Vellelio.MentalMap.CoridorObjects
         /// <returns></returns>
         internal static Stack<Point> extend(Graphics g, Coridor edgeBox, int distance, int nearestOneIndex)
         {
-            int rectSize = (int)(distance / 3);
+            int rectSize = distance / 3;
             Console.WriteLine(nearestOneIndex + " " + distance);
 
             if (nearestOneIndex == 0 || nearestOneIndex == 3)

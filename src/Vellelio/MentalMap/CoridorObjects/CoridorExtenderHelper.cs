@@ -180,7 +180,6 @@ namespace Vellelio.MentalMap.CoridorObjects
         //Vytvorenie koridoru medzi dvoma bodmi o danej hrubke
         internal static Stack<Point> getBoxforTwoPoints(Graphics g,Point x, Point y, int size)
         {
-            int vec = size;
             Point ax = new Point();
             Point ay = new Point();
             Point by = new Point();
@@ -192,8 +191,8 @@ namespace Vellelio.MentalMap.CoridorObjects
             double wY2 = Math.Pow(Math.Abs(y.Y - x.Y), 2);
             int velkost = Math.Max(1, Convert.ToInt32(Math.Floor(Math.Sqrt(wX2 + wY2))));
 
-            int vecXEdge = ((vec * wY / velkost) / 2);
-            int vecYEdge = ((vec * wX / velkost) / 2);
+            int vecXEdge = ((size * wY / velkost) / 2);
+            int vecYEdge = ((size * wX / velkost) / 2);
 
             ax.X = x.X - vecXEdge;
             ax.Y = x.Y + vecYEdge;

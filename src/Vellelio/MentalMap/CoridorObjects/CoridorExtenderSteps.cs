@@ -40,7 +40,7 @@ namespace Vellelio.MentalMap.CoridorObjects
         {
             int nearestOneIndex = CoridorExtenderHelper.findClosesPointFromEdgeBoxToVertice(g, graf, edgeBoxes, colidingVertexEdgeBoxPair[0], colidingVertexEdgeBoxPair[1]);
             int distance = graf.vertices.ElementAt(colidingVertexEdgeBoxPair[0]).size * 2 + Vellelio.Configs.Config.vertexArea * 2 + 10;
-            Stack<Point> newEdgeBox =  CoridorExtenderSideMover.extend(g, edgeBoxes.ElementAt(colidingVertexEdgeBoxPair[1]), distance, nearestOneIndex);
+            CoridorExtenderSideMover.extend(g, edgeBoxes.ElementAt(colidingVertexEdgeBoxPair[1]), distance, nearestOneIndex);
 
         }
 

@@ -21,7 +21,7 @@ namespace Vellelio.Libs.Geometry.AlphaHull.Geometry
             Point vertex1 = Vertex.ElementAt(p1);
             Point vertex2 = Vertex.ElementAt(p2);
 
-            double xDistance, yDistance, distance1, distance2, distance3;
+            double xDistance, yDistance, distance1, distance2;
 
             for (int i = 0; i < centers.Count; i++)
             {

@@ -61,7 +61,7 @@ namespace Vellelio.DrawAlgorithms
         public Stack<Point> draw(Graphics g, Graph graf, Point start, Point end, int fieldSize)
         {
             path.Clear();
-            fieldSize = 1000;
+            fieldSize = Config.fieldSize;
             List<Point> closedset = new List<Point>();
             List<Point> openset = new List<Point>();
             openset.Add(start);

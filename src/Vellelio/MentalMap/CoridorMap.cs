@@ -24,8 +24,8 @@ namespace Vellelio.MentalMap
 
         public bool drawTriangulation = false;
         public bool drawAlphacircles = false;
-        public bool drawTriangulation1 = false;
-        public bool drawAlphacircles1 = false;
+        public bool drawTriangulationNow = false;
+        public bool drawAlphacirclesNow = false;
 
         /// <summary>
         /// Premosteni moziny pathInCoridor na pracu s hranami
@@ -246,17 +246,17 @@ namespace Vellelio.MentalMap
             if (drawAlphacircles || drawTriangulation)
             {
                 if (drawAlphacircles)
-                    drawAlphacircles1 = true;
+                    drawAlphacirclesNow = true;
 
                 if (drawTriangulation)
-                    drawTriangulation1 = true;
+                    drawTriangulationNow = true;
 
                 ah = AlphaHullObject.createAlphaHull(this, g, poly, alfaAB);
                 reducedHull = AlphaEdgesToPointSequenceConvertor.processAlfaEdgesToPoints(g, poly, ah, edgeBoxes, coridorPolyLeft, coridorPolyRight);
           
        
-                drawAlphacircles1 = false;
-                drawTriangulation1 = false;
+                drawAlphacirclesNow = false;
+                drawTriangulationNow = false;
             }
             else
             {
@@ -322,14 +322,14 @@ namespace Vellelio.MentalMap
             if (drawAlphacircles || drawTriangulation)
             {
                 if (drawAlphacircles)
-                    drawAlphacircles1 = true;
+                    drawAlphacirclesNow = true;
 
                 if (drawTriangulation)
-                    drawTriangulation1 = true;
+                    drawTriangulationNow = true;
 
                 AlphaHullObject.createAlphaHull(this, g, poly, alpha2);
-                drawAlphacircles1 = false;
-                drawTriangulation1 = false;
+                drawAlphacirclesNow = false;
+                drawTriangulationNow = false;
             }
 
             Config.alphaReal = alpha;

@@ -36,7 +36,7 @@ namespace Vellelio.Libs.Geometry.AlphaHull
                     if (shape.ret)
                         result.Add(side);
 
-                    if (coridorMap.drawTriangulation1)
+                    if (coridorMap.drawTriangulationNow)
                     {
                         g.DrawLine(Pens.Gray, (float)vertex[side.p1].X, (float)vertex[side.p1].Y, (float)vertex[side.p2].X, (float)vertex[side.p2].Y);
                     }

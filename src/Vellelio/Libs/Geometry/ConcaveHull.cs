@@ -13,7 +13,7 @@ namespace Vellelio.Libs.Geometry
             g.FillEllipse(Brushes.Pink, 213, 213, 14, 14);
             Stack<Point> qConvexHull = ConvexHull.computeConvexHull(g, points);
 
-            int pi = 3;
+            int threshold = 3;
 
             Stack<Point> qConvexHull2 = ConvexHull.computeConvexHull(g, points);
             for (int i = 0; i < qConvexHull2.Count();i++ )
@@ -56,7 +56,7 @@ namespace Vellelio.Libs.Geometry
                     if (DE2 > 0)
                     {
                        
-                        if ((double)d1D2 / DE2 > pi)
+                        if ((double)d1D2 / DE2 > threshold)
                         {
                             Stack<Point> t1 = new Stack<Point>();
 
@@ -81,7 +81,7 @@ namespace Vellelio.Libs.Geometry
         public static Stack<Point> computeConcaveHull2(Graphics g, Stack<Point> points)
         {
             Stack<Point> qConvexHull = ConvexHull.computeConvexHull(g, points);
-            double pi = 1.5;
+            double threshold = 1.5;
 
             List<HullEdge> t = new List<HullEdge>();
             for (int i = 0; i < qConvexHull.Count(); i++)
@@ -126,7 +126,7 @@ namespace Vellelio.Libs.Geometry
                     if (DE2 > 0)
                     {
 
-                        if ((double)d1D2 / DE2 > pi)
+                        if ((double)d1D2 / DE2 > threshold)
                         {
                             t.Add(new HullEdge(currentEdge.x, MAX));
                             t.Add(new HullEdge(MAX, currentEdge.y));

@@ -64,18 +64,18 @@ namespace mental_maps
            if(extendCoridor) CoridorExtender.extendCoridors(g,this, graf,algo, edge, edgeBoxes);
             
 
-           Stack<Point> createdMetroArea = createEdgeMovementCoridor(g, edgeBoxes, edge);
+           Stack<Point> polygons = createEdgeMovementCoridor(g, edgeBoxes, edge);
             
-            Stack<Point> nameToRevert = new Stack<Point>();
-            StackHelper.copyStackToStack(path, nameToRevert);
-            Stack<Point> newPath = algo.drawIntoPolygon(g, graf, path.First(), path.Last(), createdMetroArea);
+            Stack<Point> path2 = new Stack<Point>();
+            StackHelper.copyStackToStack(path, path2);
+            Stack<Point> newPath = algo.drawIntoPolygon(g, graf, path.First(), path.Last(), polygons);
            
             DrawPath.blue(g, newPath);
 
             edge.path.Clear();
-            StackHelper.copyStackToStack(nameToRevert, edge.path);
+            StackHelper.copyStackToStack(path2, edge.path);
 
-            return nameToRevert;
+            return path2;
         }
 
 

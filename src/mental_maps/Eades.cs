@@ -19,16 +19,16 @@ namespace mental_maps
 
             double C = 2;
             double k = 1;
-            double Kir = 1;
-            double gostek = 0.1;
+            double m = 1;
+            double dT = 0.1;
 
             int loop = 120;
             
             
             for (int i = 0; i < loop; i++)
             {
-                double fa = 0;
-                double rr = 0;
+                double Fla = 0;
+                double Fre = 0;
                 int c = 0;
                
                 foreach (Edge edge in graf.edges)
@@ -37,33 +37,33 @@ namespace mental_maps
                     Vertex n1 = graf.vertices.Where(vertex => vertex.index == edge.node1Index).First();
                     Vertex n2 = graf.vertices.Where(vertex => vertex.index == edge.node2Index).First();
 
-                    double xxx = Math.Abs(n1.pos[0] - n2.pos[0]);
-                    double yyy = Math.Abs(n1.pos[1] - n2.pos[1]);
-                    double pyt = Math.Sqrt(Math.Pow(xxx, 2) + Math.Pow(yyy, 2));
-                    fa = C * Math.Log10(pyt / k);
+                    double vx = Math.Abs(n1.pos[0] - n2.pos[0]);
+                    double vy = Math.Abs(n1.pos[1] - n2.pos[1]);
+                    double vxy = Math.Sqrt(Math.Pow(vx, 2) + Math.Pow(vy, 2));
+                    Fla = C * Math.Log10(vxy / k);
 
-                        if (fa * gostek > 0)
+                        if (Fla * dT > 0)
                         {
                             if (n1.pos[0] > n2.pos[0])
                             {
-                                n1.pos[0] = n1.pos[0] + ((fa) * -1) * gostek;
-                                n2.pos[0] = n2.pos[0] + (fa * gostek);
+                                n1.pos[0] = n1.pos[0] + (Fla * -1) * dT;
+                                n2.pos[0] = n2.pos[0] + (Fla * dT);
                             }
                             else
                             {
-                                n1.pos[0] = n1.pos[0] + (fa * gostek);
-                                n2.pos[0] = n2.pos[0] + ((fa) * -1) * gostek;
+                                n1.pos[0] = n1.pos[0] + (Fla * dT);
+                                n2.pos[0] = n2.pos[0] + (Fla * -1) * dT;
                             }
 
                             if (n1.pos[1] > n2.pos[1])
                             {
-                                n1.pos[1] = n1.pos[1] + ((fa) * -1) * gostek;
-                                n2.pos[1] = n2.pos[1] + (fa * gostek);
+                                n1.pos[1] = n1.pos[1] + (Fla * -1) * dT;
+                                n2.pos[1] = n2.pos[1] + (Fla * dT);
                             }
                             else
                             {
-                                n1.pos[1] = n1.pos[1] + (fa * gostek);
-                                n2.pos[1] = n2.pos[1] + ((fa) * -1) * gostek;
+                                n1.pos[1] = n1.pos[1] + (Fla * dT);
+                                n2.pos[1] = n2.pos[1] + (Fla * -1) * dT;
                             }
                          }
                    }
@@ -89,32 +89,32 @@ namespace mental_maps
                                 if (exist == false)
                                 {
                                     c++;
-                                    double xxx = Math.Abs(v1.pos[0] - v2.pos[0]);
-                                    double yyy = Math.Abs(v1.pos[1] - v2.pos[1]);
-                                    double pyt = Math.Sqrt(Math.Pow(xxx, 2) + Math.Pow(yyy, 2));
-                                    rr = Kir/Math.Sqrt(Math.Max(pyt, 1));
+                                    double vx = Math.Abs(v1.pos[0] - v2.pos[0]);
+                                    double vy = Math.Abs(v1.pos[1] - v2.pos[1]);
+                                    double vxy = Math.Sqrt(Math.Pow(vx, 2) + Math.Pow(vy, 2));
+                                    Fre = m/Math.Sqrt(Math.Max(vxy, 1));
 
                                     if (v1.pos[0] > v2.pos[0])
                                     {
-                                        v1.pos[0] = v1.pos[0] + rr * gostek;
-                                        v2.pos[0] = v2.pos[0] + rr * -1 * gostek;
+                                        v1.pos[0] = v1.pos[0] + Fre * dT;
+                                        v2.pos[0] = v2.pos[0] + Fre * -1 * dT;
                                         
                                     }
                                     else
                                     {
-                                         v1.pos[0] = v1.pos[0] + rr * -1 * gostek;
-                                         v2.pos[0] = v2.pos[0] + rr * gostek;
+                                         v1.pos[0] = v1.pos[0] + Fre * -1 * dT;
+                                         v2.pos[0] = v2.pos[0] + Fre * dT;
                                     }
 
                                     if (v1.pos[1] > v2.pos[1])
                                     {
-                                        v1.pos[1] = v1.pos[1] + rr * gostek;
-                                        v2.pos[1] = v2.pos[1] + rr * -1 * gostek;
+                                        v1.pos[1] = v1.pos[1] + Fre * dT;
+                                        v2.pos[1] = v2.pos[1] + Fre * -1 * dT;
                                     }
                                     else
                                     {
-                                         v1.pos[1] = v1.pos[1] + rr * -1 * gostek;
-                                         v2.pos[1] = v2.pos[1] + rr * gostek;
+                                         v1.pos[1] = v1.pos[1] + Fre * -1 * dT;
+                                         v2.pos[1] = v2.pos[1] + Fre * dT;
                                     }
 
                                 }

@@ -44,9 +44,9 @@ namespace mental_maps.LeeMM1
                     drawMovemenetAreaForPoint(g, p);
                 }
 
-                int[] o = movePointB(algo, path,edge, p);
+                int[] newCoords = movePointB(algo, path,edge, p);
                
-                newPath.Push(new Point(o[0],o[1]));
+                newPath.Push(new Point(newCoords[0],newCoords[1]));
                 k++;
             }
             

@@ -137,26 +137,26 @@ namespace mental_maps.coridor_map
         {
             Stack<Point> verticeBox = new Stack<Point>();
 
-            Point placeholderOne = new Point();
-            placeholderOne.X = Convert.ToInt32(Math.Round(v.pos[0])) - vertexArea;
-            placeholderOne.Y = Convert.ToInt32(Math.Round(v.pos[1])) - vertexArea;
+            Point p1 = new Point();
+            p1.X = Convert.ToInt32(Math.Round(v.pos[0])) - vertexArea;
+            p1.Y = Convert.ToInt32(Math.Round(v.pos[1])) - vertexArea;
 
-            Point placeholderTwo = new Point();
-            placeholderTwo.X = Convert.ToInt32(Math.Round(v.pos[0])) + v.size + vertexArea;
-            placeholderTwo.Y = Convert.ToInt32(Math.Round(v.pos[1])) - vertexArea;
+            Point p2 = new Point();
+            p2.X = Convert.ToInt32(Math.Round(v.pos[0])) + v.size + vertexArea;
+            p2.Y = Convert.ToInt32(Math.Round(v.pos[1])) - vertexArea;
 
-            Point placeholderThree = new Point();
-            placeholderThree.X = Convert.ToInt32(Math.Round(v.pos[0])) + v.size + vertexArea;
-            placeholderThree.Y = Convert.ToInt32(Math.Round(v.pos[1])) + v.size + vertexArea;
+            Point p3 = new Point();
+            p3.X = Convert.ToInt32(Math.Round(v.pos[0])) + v.size + vertexArea;
+            p3.Y = Convert.ToInt32(Math.Round(v.pos[1])) + v.size + vertexArea;
 
-            Point placeholderFour = new Point();
-            placeholderFour.X = Convert.ToInt32(Math.Round(v.pos[0])) - vertexArea;
-            placeholderFour.Y = Convert.ToInt32(Math.Round(v.pos[1])) + v.size + vertexArea;
+            Point p4 = new Point();
+            p4.X = Convert.ToInt32(Math.Round(v.pos[0])) - vertexArea;
+            p4.Y = Convert.ToInt32(Math.Round(v.pos[1])) + v.size + vertexArea;
 
-            verticeBox.Push(placeholderOne);
-            verticeBox.Push(placeholderTwo);
-            verticeBox.Push(placeholderThree);
-            verticeBox.Push(placeholderFour);
+            verticeBox.Push(p1);
+            verticeBox.Push(p2);
+            verticeBox.Push(p3);
+            verticeBox.Push(p4);
 
             return verticeBox;
         }

@@ -142,8 +142,6 @@ namespace mental_maps.coridor_map
 
         internal static Stack<Point> getBoxforTwoPoints(Point x, Point y, int size)
         {
-            int b = size;
-
             Point topLeft = new Point();
             Point topRight = new Point();
             Point bottomLeft = new Point();
@@ -158,8 +156,8 @@ namespace mental_maps.coridor_map
 
 
             int deltaSize = Math.Max(1, Convert.ToInt32(Math.Floor(Math.Sqrt(x3 + y3))));
-            int deltaXD = b * deltaY / deltaSize / 2;
-            int deltaYD = b * deltaX / deltaSize / 2;
+            int deltaXD = size * deltaY / deltaSize / 2;
+            int deltaYD = size * deltaX / deltaSize / 2;
 
 
 

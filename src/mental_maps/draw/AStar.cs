@@ -75,7 +75,7 @@ namespace mental_maps.draw
                             continue;
                         }
 
-                        int distance = (int)Math.Abs(current.X - neighbor_nodes[i, 0]) + (int)Math.Abs(current.Y - neighbor_nodes[i, 1]);  //The tentative g_score of this node/ neighbour.
+                        int distance = Math.Abs(current.X - neighbor_nodes[i, 0]) + Math.Abs(current.Y - neighbor_nodes[i, 1]);  //The tentative g_score of this node/ neighbour.
                         int tentative_g_score = g_score[current.X, current.Y] + distance;                  //The tentative g_score of this node/ neighbour.
                         bool isBetter;                                                          //1 if the neighbor is a better path than the current path
 

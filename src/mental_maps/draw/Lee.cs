@@ -149,10 +149,10 @@ namespace mental_maps.draw
 
                 if (x != vertexX || y != vertexY)
                 {
-                    int left = vertexX - (int)(vertexArea);
-                    int top = vertexY - (int)(vertexArea);
-                    int right = vertexX + (int)(vertex.size + vertexArea);
-                    int bottom = vertexY + (int)(vertex.size + vertexArea);
+                    int left = vertexX - vertexArea;
+                    int top = vertexY - vertexArea;
+                    int right = vertexX + (vertex.size + vertexArea);
+                    int bottom = vertexY + (vertex.size + vertexArea);
 
                     if (left < x && right > x && top < y && bottom > y && !isStartNode && !isEndNode)
                     {

@@ -7,13 +7,13 @@ namespace mental_maps.libs
     {
         internal static void hex(Graphics g, PictureBox pictureBox1)
         {
-            using (Pen pn2 = new Pen(ColorTranslator.FromHtml("#EDE6E9")))
+            using (Pen linePen = new Pen(ColorTranslator.FromHtml("#EDE6E9")))
             for (int i = 0; i < System.Math.Max(pictureBox1.Width, pictureBox1.Height); i++)
             {
                 if (i % 10 == 0)
                 {
-                    g.DrawLine(pn2, i, 0, i, pictureBox1.Height);
-                    g.DrawLine(pn2, 0, i, pictureBox1.Width, i);
+                    g.DrawLine(linePen, i, 0, i, pictureBox1.Height);
+                    g.DrawLine(linePen, 0, i, pictureBox1.Width, i);
                 }
             }
         }

@@ -16,18 +16,15 @@ namespace mental_maps.libs
         {
             // we put contect to intermidium list 
             Stack<Point> list = new Stack<Point>();
-            Point p;
             foreach (Point item in source)
             {
-                p = item;
-                list.Push(p);
+                list.Push(item);
             }
 
             // we dump intermediumr list to dest stack
             foreach (Point item in list)
             {
-                p = item;
-                dest.Push(p);
+                dest.Push(item);
             }
 
         }

@@ -20,19 +20,19 @@ namespace Vellelio.Robot
         }
         public void performAll()
         {
-            int tmp = 1;
-            foreach(Operation tmpOperation in operations)
+            int operationNumber = 1;
+            foreach(Operation operation in operations)
             {
                 System.Threading.Thread.Sleep(Configs.Config.robotFrequene);
-                MyDebug.print("číslo operácie : " + tmp + " / " + operations.Count);
-                info.Text = "číslo operácie : " + tmp + " / " + operations.Count;
+                MyDebug.print("číslo operácie : " + operationNumber + " / " + operations.Count);
+                info.Text = "číslo operácie : " + operationNumber + " / " + operations.Count;
 
-                tmpOperation.performAction(mGraph);
+                operation.performAction(mGraph);
 
                 mForm1.needToRedraw = true;
                 mForm1.Refresh();
 
-                tmp++;
+                operationNumber++;
             }
         }
     }

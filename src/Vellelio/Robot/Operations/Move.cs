@@ -3,14 +3,14 @@ namespace Vellelio.Robot.Operations
 {
     class Move : Operation
     {
-        int vertexPosition;
+        int vertexIndex;
         int newX;
         int newY;
 
 
-        public Move(int vertexPosition, int newX, int newY)
+        public Move(int vertexIndex, int newX, int newY)
         {
-            this.vertexPosition = vertexPosition;
+            this.vertexIndex = vertexIndex;
             this.newX = newX;
             this.newY = newY;
 
@@ -19,7 +19,7 @@ namespace Vellelio.Robot.Operations
         public void performAction(Graph mGraph)
         {
 
-            GraphObjects.Vertex vertex = mGraph.getVerticeByIndex(this.vertexPosition);
+            GraphObjects.Vertex vertex = mGraph.getVerticeByIndex(this.vertexIndex);
 
             if (vertex != null)
             {
